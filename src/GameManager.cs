@@ -112,9 +112,9 @@ public class GameManager : MonoBehaviour
         {
 
 
-            // Only the entry whose index equals cameraChangeCount is tagged "Pivot" and becomes
-            // the SmoothFollowCS target.
-            if (i == cameraChangeCount)
+            // Only the entry whose index equals camerachange is tagged "Pivot" and becomes the
+            // SmoothFollowCS target.
+            if (i == StaticVariables.camerachange)
             {
 
                 CamTrainPos[i].transform.tag = "Pivot";

@@ -61,4 +61,17 @@ public class GamePlayTests
         Assert.True(Play.On("ObjecTiveFailScreen") && Play.On("GeneralBackground"));
         Assert.Equal(0, Time.timeScale);
     }
+
+    [Fact]
+    public void ChangeCameraTrainStepsTheCameraThroughItsFourViews()
+    {
+        Play.Start("GamePlay", 2);
+        Play.Do("wait 0.02");
+        foreach (int view in new[] { 1, 2, 3, 0 })
+        {
+            Assert.Contains("camera -> CamTrainPos[" + view + "]", Play.Do("ChangeCameraTrain", "wait 2"));
+            Assert.Equal(view == 0, Play.On("interior"));
+            Assert.Equal(view * 10, GameObject.Find("MainCamera").transform.position.z, 0.5);
+        }
+    }
 }
