@@ -74,4 +74,41 @@ public class GamePlayTests
             Assert.Equal(view * 10, GameObject.Find("MainCamera").transform.position.z, 0.5);
         }
     }
+
+    [Fact]
+    public void ThreeSecondsAtTheStationPickUpTheCargo()
+    {
+        Play.Start("GamePlay", 5);
+        Play.Do("wait 1", "OkClickListener", "enter Station", "wait 3.1");
+        Assert.True(Play.On("OilDrums") && Play.On("ObjectiveScreen"));
+        Assert.Equal("Go To Next Station and drop pessengers and material", Play.Text("textObj"));
+    }
+
+    [Fact]
+    public void ThreeSecondsAtTheEndPointAfterThePickupDropIt()
+    {
+        Play.Start("GamePlay", 5);
+        Play.Do("wait 1", "OkClickListener", "enter Station", "wait 3.1", "OkClickListener", "enter LevelsObjectStationEndPoints[4]", "wait 3.1");
+        Assert.True(Play.On("ObjectiveSucessFullScreen") && Play.On("GeneralBackground"));
+    }
+
+    [Fact]
+    public void EndPointBeforeThePickupOrAnotherStationAfterItCompletesNothing()
+    {
+        Play.Start("GamePlay", 5);
+        Play.Do("wait 1", "OkClickListener", "enter LevelsObjectStationEndPoints[4]", "wait 4");
+        Assert.False(Play.On("OilDrums") || Play.On("ObjectiveSucessFullScreen"));
+        Play.Do("enter Station", "wait 3.1", "OkClickListener", "enter LevelsObjectStationEndPoints[3]", "wait 4", "enter Station", "wait 4");
+        Assert.True(Play.On("OilDrums"));
+        Assert.False(Play.On("ObjectiveSucessFullScreen"));
+        Assert.Equal(3, Train().timeLeft);
+    }
+
+    [Fact]
+    public void HitShowsTheFailScreen()
+    {
+        Play.Start("GamePlay", 5);
+        Play.Do("wait 1", "OkClickListener", "hit");
+        Assert.True(Play.On("ObjecTiveFailScreen"));
+    }
 }
