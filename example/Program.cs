@@ -35,7 +35,7 @@ public static class Program
         }
     }
 
-    public static void Load(string name)
+    static Program()
     {
         Scene("MainMenu", () => Script<MainMenuScript>());
         Scene("LevelSelection", () => Script<LevelSelection>());
@@ -60,6 +60,10 @@ public static class Program
                 stop.AddComponent<Collider>();
             }
         });
+    }
+
+    public static void Load(string name)
+    {
         scene = null;
         Engine.Load(name);
         Report();

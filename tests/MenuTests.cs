@@ -1,6 +1,5 @@
 using AppodealAds.Unity.Api;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class MenuTests
