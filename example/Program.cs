@@ -41,8 +41,9 @@ public static class Program
         Scene("LevelSelection", () => Script<LevelSelection>());
         Scene("GamePlay", () =>
         {
-            GameManager manager = Wire(Make("Script", true).AddComponent<GameManager>());
-            Wire(Make("Script", true).AddComponent<MainScript>());
+            GameObject script = Make("Script", true);
+            GameManager manager = Wire(script.AddComponent<GameManager>());
+            Wire(script.AddComponent<MainScript>());
             Script<Drive_Wheel>();
             Script<AdsManager>();
             manager.MainCamera.gameObject.AddComponent<SmoothFollowCS>().target = manager.CamTrainPos[0].transform;
@@ -164,7 +165,7 @@ public static class Program
 
     static bool Click(string method)
     {
-        foreach (MonoBehaviour script in Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>()))
+        foreach (MonoBehaviour script in Engine.Scripts())
         {
             MethodInfo click = script.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
             if (click != null && click.GetParameters().Length == 0)

@@ -329,7 +329,8 @@ namespace UnityEngine
             Awaken();
         }
 
-        static List<MonoBehaviour> Scripts()
+        // The scripts on the loaded scene's active objects.
+        public static List<MonoBehaviour> Scripts()
         {
             return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>()).ToList();
         }
