@@ -228,13 +228,13 @@ public class LevelSelection : MonoBehaviour {
     }
 
     /// <summary>
-    /// Raises the stored count by one, but only when the selected level is below 10 and already
-    /// unlocked. With 3 stored and level 3 selected, the count becomes 4.
+    /// Raises the stored count by one, but only when fewer than 10 are stored and the selected
+    /// level is already unlocked. With 3 stored and level 3 selected, the count becomes 4.
     /// </summary>
     public void Watchvideo()
     {
         audioMainmenu.Instance.ButtonSound();
-        if (StaticVariables.levelId < 10)
+        if (PlayerPrefs.GetInt(StaticVariables.LevelsPrefs) < 10)
         {
             if (StaticVariables.levelId <= PlayerPrefs.GetInt(StaticVariables.LevelsPrefs))
             {

@@ -70,7 +70,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void WatchvideoUnlocksTheNextLevelOnlyFromAnUnlockedLevelBelowTen()
+    public void WatchvideoUnlocksTheNextLevelOnlyFromAnUnlockedLevelUpToTen()
     {
         Play.Selection(3);
         Play.Do("Level3", "Watchvideo");
@@ -78,7 +78,7 @@ public class MenuTests
         Play.Do("Level6", "Watchvideo");
         Assert.Equal(4, PlayerPrefs.GetInt(StaticVariables.LevelsPrefs));
         PlayerPrefs.SetInt(StaticVariables.LevelsPrefs, 10);
-        Play.Do("Level10", "Watchvideo");
+        Play.Do("Level10", "Watchvideo", "Level9", "Watchvideo");
         Assert.Equal(10, PlayerPrefs.GetInt(StaticVariables.LevelsPrefs));
     }
 
