@@ -49,13 +49,18 @@ public class MenuTests
     [Fact]
     public void LevelSelectionOpensOnTheHighestUnlockedLevel()
     {
-        // The first visit of a run writes 1 as the unlocked count; later visits keep what is stored.
+        // The first visit after install writes 1 as the unlocked count; later visits, in this run
+        // or a new one, keep what is stored.
         Play.Selection(4);
         Assert.Equal("Level  1", Play.Text("LevelNo"));
         Program.Load("LevelSelection");
         Play.Do("wait 0.02");
         Assert.Equal("Level  4", Play.Text("LevelNo"));
         Assert.True(Play.On("BackBtn"));
+        Play.Restart();
+        Program.Load("MainMenu");
+        Play.Do("PlayGame", "wait 1.1");
+        Assert.Equal("Level  4", Play.Text("LevelNo"));
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using AppodealAds.Unity.Api;
 using UnityEngine;
 using UnityEngine.UI;
@@ -27,6 +28,18 @@ static class Play
         Start("LevelSelection");
         Do("wait 0.02");
         PlayerPrefs.SetInt(StaticVariables.LevelsPrefs, unlocked);
+    }
+
+    // A new run of the game: PlayerPrefs keep what was saved, static fields start over.
+    public static void Restart()
+    {
+        foreach (FieldInfo field in typeof(StaticVariables).GetFields())
+        {
+            if (field.FieldType == typeof(int))
+            {
+                field.SetValue(null, 0);
+            }
+        }
     }
 
     public static string Do(params string[] commands)
