@@ -16,7 +16,6 @@ static class Play
     {
         PlayerPrefs.DeleteAll();
         Appodeal.loaded.Clear();
-        StaticVariables.playerprf = 0;
         StaticVariables.levelId = levelId;
         StaticVariables.selectedBus = selectedBus;
         return Printed(() => Program.Load(scene));
