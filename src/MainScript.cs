@@ -97,8 +97,7 @@ public class MainScript : MonoBehaviour
         }
 
 
-        string timeString = ToHourseMinutesSeconds(targetTime);
-        TimeText.text = timeString;
+        TimeText.text = ToHourseMinutesSeconds(targetTime);
 
         if (targetTime <= 0.0f)
         {
@@ -141,12 +140,7 @@ public class MainScript : MonoBehaviour
     string ToHourseMinutesSeconds(float seconds)
     {
         float totalSeconds = seconds % 60;
-        float decimalNr = totalSeconds * 1000;
-        decimalNr = decimalNr % 100;
         int minutes = (int)seconds / 60;
-        int hours = minutes / 60;
-        string separate = " ";
-        separate = ":";
         return (ToDualDigit(minutes) + ":" + ToDualDigit((int)totalSeconds));
     }
     /// <summary>
@@ -155,12 +149,7 @@ public class MainScript : MonoBehaviour
     string ToMinutesSeconds(float seconds)
     {
         float totalSeconds = seconds % 60;
-        float decimalNr = totalSeconds * 1000;
-        decimalNr = decimalNr % 100;
         int minutes = (int)seconds / 60;
-        int hours = minutes / 60;
-        string separate = " ";
-        separate = ":";
         if ((ToDualDigit((int)totalSeconds)).Equals("00"))
         {
             return (ToDualDigit(minutes) + "Minutes");
