@@ -16,7 +16,6 @@ public class GameManager : MonoBehaviour
     public GameObject interior;
     public Material Sky;
     public Text textObj;
-    private int cameraChangeCount;
 
     public GameObject[] levels;
     public GameObject[] CamTrainPos;
@@ -55,7 +54,7 @@ public class GameManager : MonoBehaviour
         // camerachange is static and keeps its value across scene loads. Resetting it here makes
         // every level start on view 0, the interior view.
         StaticVariables.camerachange = 0;
-        if (cameraChangeCount == 0)
+        if (StaticVariables.camerachange == 0)
         {
             interior.SetActive(true);
         }
