@@ -71,10 +71,6 @@ public class GameManager : MonoBehaviour
         // The objective screen appears 0.8 s after start. While it is open, MainScript holds the
         // countdown.
         StartCoroutine(ObjectiveToDisplay());
-
-        for (int i = 0; i < CamTrainPos.Length; i++) {
-          
-        }
 	}
 
 
@@ -380,7 +376,6 @@ public class GameManager : MonoBehaviour
             case 9:
 
                 MainCamera.transform.Rotate(0, 180, 0);
-                Train_Reverse.SetActive(true);
                 Train_Reverse.SetActive(true);
 
                 textObj.text = "Go To Station and pickup pessengers and OilTanker !!";
