@@ -15,8 +15,6 @@ public class MainMenuScript : MonoBehaviour {
     public GameObject AnimationNo1,AnimationNo2;
     public GameObject Snow, Rain;
 
-    int j;
-
     void Awake()
     {      
 
